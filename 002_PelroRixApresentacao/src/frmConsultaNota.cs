@@ -4,9 +4,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Controls;
 using PelroRix.Servico;
 
@@ -141,7 +138,7 @@ namespace PelroRix.Apresentacao
             }
             // Any environment other than production falls through to the test (homologação)
             // addresses.
-            if (Configuracoes.configEmpresa.Ambiente == Empresas.TipoAmbiente.Producao)
+            if (Configuracoes.configEmpresa.Ambiente == Empresas.TipoAmbiente.Produção)
             {
                 // A tipoConsulta other than 1 or 2 matches no case, so nothing is loaded.
                 switch (tipoConsulta)

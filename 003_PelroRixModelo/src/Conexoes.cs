@@ -13,7 +13,7 @@ namespace PelroRix.Modelo
             /// The explicit values fix the numeric mapping, so reordering members does not change
             /// what an int converts to.
             /// </summary>
-            SqlServer = 0, Firebird = 1
+            SqlServer = 0, FireBird = 1
         }
 
         #endregion
