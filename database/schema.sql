@@ -87,7 +87,7 @@ CREATE TABLE Anexos (
   Empresa INTEGER NOT NULL,
   Codigo INTEGER NOT NULL,
   Sequencia SMALLINT NOT NULL,
-  CodTipoAnexo SMALLINT REFERENCES TiposAnexo(Codigo),
+  CodTipoAnexo SMALLINT,
   Caminho VARCHAR(255),
   Arquivo BLOB SUB_TYPE BINARY,
   StatusTransacao SMALLINT,

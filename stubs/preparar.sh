@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Prepara nesta máquina o que o PelroRix e os testes usam: o servidor Firebird com o banco do ERP
-# (esquema de database/ e dados de demonstração de stubs/dados), o usuário PELRORIX do Firebird e o
-# arquivo de conexões (SQLite) em run/Conexoes.mdb. Com --novo o banco é recriado.
+# (esquema de database/ e dados de demonstração de stubs/dados), o usuário PELRORIX do Firebird, o
+# arquivo de conexões (SQLite) em run/Conexoes.mdb, o certificado de teste e o stand-in da SEFAZ.
+# Roda depois do build. Com --novo o banco é recriado.
 set -e
 raiz=$(cd "$(dirname "$0")/.." && pwd)
 run="$raiz/run"
@@ -33,3 +34,27 @@ fi
 
 # Arquivo de conexões
 [ -f "$run/Conexoes.mdb" ] || sqlite3 "$run/Conexoes.mdb" < "$raiz/stubs/dados/conexoes.sql"
+
+# Certificado de teste, com a chave, no repositório My do usuário no Mono: faz o papel do A1 da empresa
+if ! certmgr -list -c My 2>/dev/null | grep -q "PELRORIX DEMONSTRACAO"; then
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=PELRORIX DEMONSTRACAO LTDA:11222333000181" \
+    -keyout "$run/certificado.key" -out "$run/certificado.pem" 2>/dev/null
+  openssl x509 -in "$run/certificado.pem" -outform der -out "$run/certificado.cer"
+  openssl pkcs12 -export -in "$run/certificado.pem" -inkey "$run/certificado.key" -out "$run/certificado.pfx" \
+    -passout pass:pelrorix -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1
+  certmgr -add -c My "$run/certificado.cer" >/dev/null
+  certmgr -importKey -c -p pelrorix My "$run/certificado.pfx" >/dev/null
+fi
+
+# Stand-in da SEFAZ na porta 8765; os três arquivos de endereços, ao lado do programa e dos testes, apontam para ele
+porta=8765
+[ "${1:-}" = "--novo" ] && pkill -f "Sefaz.exe $porta" && sleep 1
+if ! (exec 3<>/dev/tcp/127.0.0.1/$porta) 2>/dev/null; then
+  nohup mono "$raiz/stubs/Sefaz/bin/Debug/Sefaz.exe" $porta > "$run/sefaz.log" 2>&1 &
+fi
+for pasta in "$raiz/002_PelroRixApresentacao/bin/Debug" "$raiz/tests/PelroRix.Tests/bin/Debug"; do
+  [ -d "$pasta" ] || continue
+  for arq in ConfigWebServices ConfigWebServicesStatus ConfigWebServicesConsulta; do
+    sed -E "s#>https?://[^<]*/([^/<]*)<#>http://127.0.0.1:$porta/\1<#" "$raiz/002_PelroRixApresentacao/src/$arq.xml" > "$pasta/$arq.xml"
+  done
+done

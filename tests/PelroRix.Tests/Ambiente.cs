@@ -28,6 +28,13 @@ namespace PelroRix.Tests
 
         public static void Conectar()
         {
+            //O runner cria o domínio sem a barra final que o programa tem em BaseDirectory
+            if (!AppDomain.CurrentDomain.BaseDirectory.EndsWith("/"))
+            {
+                AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy",
+                    BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+                setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory + "/";
+            }
             ConfigGeral cfg = new ConfigGeral();
             cfg.CaminhoMDB = Path.Combine(Raiz, "run", "Conexoes.mdb");
             Configuracoes.SalvarConfigGeral(cfg);

@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using PelroRix.Modelo;
 using PelroRix.Repositorio;
+using PelroRix.Servico;
 
 namespace PelroRix.Apresentacao.Controles
 {
@@ -113,10 +114,61 @@ namespace PelroRix.Apresentacao.Controles
 
         private void dgvNotas_SelectionChanged(object sender, EventArgs e)
         {
+            MostraCorrecoes();
+        }
+
+        //Cartas da nota selecionada; a nova parte do texto da última, que ela substitui
+        private void MostraCorrecoes()
+        {
+            dgvCorrecoes.DataSource = null;
+            txtCorrecao.Text = string.Empty;
+            NotasFiscais nota = NotaSelecionada();
+            if (nota == null) return;
+            try
+            {
+                int empresa = Configuracoes.configEmpresa.CodEmpresa;
+                RepositorioCartaCorrecaoEletronica repoCarta = new RepositorioCartaCorrecaoEletronica();
+                dgvCorrecoes.DataSource = repoCarta.ListaCorrecoes(empresa, nota.TipoControle, nota.CodControle);
+                foreach (DataGridViewColumn coluna in dgvCorrecoes.Columns)
+                    coluna.Visible = coluna.Name.ToUpper() == "SEQUENCIAEVENTO" || coluna.Name.ToUpper() == "DATAEVENTO" ||
+                                     coluna.Name.ToUpper() == "CORRECAOEFETUADA";
+                int ultimo = repoCarta.ObterUltimoEvento(empresa, nota.TipoControle, nota.CodControle);
+                if (ultimo > 0)
+                    txtCorrecao.Text = repoCarta.ObterCartaCorrecao(empresa, nota.TipoControle, nota.CodControle, ultimo).CorrecaoEfetuada;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void sbtnEnviar_Click(object sender, EventArgs e)
         {
+            NotasFiscais nota = NotaSelecionada();
+            if (nota == null)
+            {
+                MessageBox.Show("Selecione uma nota!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            try
+            {
+                ServicoCartaCorrecao servico = new ServicoCartaCorrecao();
+                if (servico.EnviarCartaCorrecao(nota, txtCorrecao.Text.Trim()))
+                {
+                    //A linha guarda o anexo criado, para a próxima carta da mesma nota
+                    ((DataRowView)dgvNotas.CurrentRow.DataBoundItem)["CodAnexo"] = nota.CodAnexo;
+                    MessageBox.Show(string.Format("Carta de Correção registrada! Protocolo: {0}", servico.Protocolo), "PelroRix",
+                        MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                else
+                    MessageBox.Show(string.Format("Carta de Correção não registrada! {0} - {1}", servico.CodigoStatus, servico.Motivo),
+                        "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MostraCorrecoes();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 }
