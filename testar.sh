@@ -12,4 +12,4 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 export MONO_IOMAP=all
 cd tests/PelroRix.Tests/bin/Debug
-mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" PelroRix.Tests.dll "$@"
+mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" PelroRix.Tests.dll -noshadow "$@"

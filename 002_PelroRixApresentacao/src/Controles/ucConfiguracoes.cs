@@ -110,7 +110,7 @@ namespace PelroRix.Apresentacao.Controles
                 X509Store store = new X509Store(StoreName.My, (Empresas.Local)cbxLocal.SelectedItem == Empresas.Local.CurrentUser
                     ? StoreLocation.CurrentUser : StoreLocation.LocalMachine);
                 store.Open(OpenFlags.ReadOnly);
-                certificados = store.Certificates;
+                certificados = new X509Certificate2Collection(store.Certificates);
                 store.Close();
             }
             catch (Exception ex)
