@@ -13,4 +13,4 @@ if [ -z "${DISPLAY:-}" ]; then
   sleep 1
 fi
 cd "$raiz/002_PelroRixApresentacao/bin/Debug"
-MONO_IOMAP=all exec mono PelroRix.exe
+MONO_IOMAP=all http_proxy=http://127.0.0.1:8766 no_proxy=127.0.0.1,localhost exec mono PelroRix.exe

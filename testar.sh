@@ -11,5 +11,7 @@ if [ -z "${DISPLAY:-}" ]; then
   sleep 1
 fi
 export MONO_IOMAP=all
+# O servidor de atualizações é alcançado como proxy; a SEFAZ local vai direto
+export http_proxy=http://127.0.0.1:8766 no_proxy=127.0.0.1,localhost
 cd tests/PelroRix.Tests/bin/Debug
 mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" PelroRix.Tests.dll -noshadow "$@"

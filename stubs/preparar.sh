@@ -58,3 +58,17 @@ for pasta in "$raiz/002_PelroRixApresentacao/bin/Debug" "$raiz/tests/PelroRix.Te
     sed -E "s#>https?://[^<]*/([^/<]*)<#>http://127.0.0.1:$porta/\1<#" "$raiz/002_PelroRixApresentacao/src/$arq.xml" > "$pasta/$arq.xml"
   done
 done
+
+# Stand-in do servidor de atualizações na porta 8766 (como proxy HTTP), servindo run/atualizacao: zips das
+# três formas de nome que FormPrincipal conhece, cada um com o stand-in do IXVINIAUpdate.exe
+porta=8766
+atualizacao="$run/atualizacao"
+if [ ! -d "$atualizacao" ]; then
+  mkdir -p "$atualizacao"
+  for nome in RSYSUpdate_V1.0.5_2026-11-20 RSYSUpdate_V1.0.6 RSYSUpdate_2026-12-01; do
+    zip -q -j "$atualizacao/$nome.zip" "$raiz/stubs/Atualizacao/IXVINIAUpdate/bin/Debug/IXVINIAUpdate.exe"
+  done
+fi
+if ! (exec 3<>/dev/tcp/127.0.0.1/$porta) 2>/dev/null; then
+  nohup mono "$raiz/stubs/Atualizacao/Servidor/bin/Debug/ServidorAtualizacao.exe" $porta "$atualizacao" > "$run/atualizacao.log" 2>&1 &
+fi

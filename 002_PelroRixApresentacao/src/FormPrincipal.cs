@@ -22,7 +22,7 @@ namespace PelroRix.Apresentacao
         ucConfiguracoes ucConfig = new ucConfiguracoes();
         ucNotas ucNFe = new ucNotas();
 
-        string ixviniaUpdate = string.Format(@"{0}\RSYSUpdate\{1}", Environment.CurrentDirectory, "IXVINIAUpdate.exe");
+        string ixviniaUpdate = Path.Combine(Environment.CurrentDirectory, "IXVINIAUpdate", "IXVINIAUpdate.exe");
 
         #endregion
 
