@@ -127,7 +127,11 @@ namespace DevExpress.XtraEditors
         private readonly AppearanceObject appearance = new AppearanceObject();
         public AppearanceObject Appearance { get { return appearance; } }
 
-        public LabelControl() { AutoSize = true; }
+        public LabelControl()
+        {
+            AutoSize = true;
+            UseMnemonic = false;
+        }
 
         protected override void OnCreateControl()
         {
