@@ -8,11 +8,12 @@ raiz=$(cd "$(dirname "$0")/.." && pwd)
 run="$raiz/run"
 mkdir -p "$run"
 banco=/var/lib/firebird/3.0/data/pelrorix.fdb
+aberta() { (exec 3<>/dev/tcp/127.0.0.1/$1) 2>/dev/null; }
 
 # Servidor Firebird
-if ! (exec 3<>/dev/tcp/127.0.0.1/3050) 2>/dev/null; then
+if ! aberta 3050; then
   /usr/sbin/fbguard -daemon -forever
-  for i in $(seq 1 30); do (exec 3<>/dev/tcp/127.0.0.1/3050) 2>/dev/null && break; sleep 1; done
+  for i in $(seq 1 30); do aberta 3050 && break; sleep 1; done
 fi
 . /etc/firebird/3.0/SYSDBA.password
 
@@ -49,7 +50,7 @@ fi
 # Stand-in da SEFAZ na porta 8765; os três arquivos de endereços, ao lado do programa e dos testes, apontam para ele
 porta=8765
 [ "${1:-}" = "--novo" ] && pkill -f "Sefaz.exe $porta" && sleep 1
-if ! (exec 3<>/dev/tcp/127.0.0.1/$porta) 2>/dev/null; then
+if ! aberta $porta; then
   nohup mono "$raiz/stubs/Sefaz/bin/Debug/Sefaz.exe" $porta > "$run/sefaz.log" 2>&1 &
 fi
 for pasta in "$raiz/002_PelroRixApresentacao/bin/Debug" "$raiz/tests/PelroRix.Tests/bin/Debug"; do
@@ -69,6 +70,6 @@ if [ ! -d "$atualizacao" ]; then
     zip -q -j "$atualizacao/$nome.zip" "$raiz/stubs/Atualizacao/IXVINIAUpdate/bin/Debug/IXVINIAUpdate.exe"
   done
 fi
-if ! (exec 3<>/dev/tcp/127.0.0.1/$porta) 2>/dev/null; then
+if ! aberta $porta; then
   nohup mono "$raiz/stubs/Atualizacao/Servidor/bin/Debug/ServidorAtualizacao.exe" $porta "$atualizacao" > "$run/atualizacao.log" 2>&1 &
 fi

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PelroRix.Modelo;
@@ -68,7 +69,7 @@ namespace PelroRix.Tests
             timer.Interval = 100;
             timer.Tick += delegate
             {
-                foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     FieldInfo campo = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (campo == null) continue;
@@ -80,11 +81,6 @@ namespace PelroRix.Tests
             try { acao(); }
             finally { timer.Stop(); timer.Dispose(); }
             return textos;
-        }
-
-        private static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms) yield return f;
         }
     }
 }
