@@ -22,7 +22,7 @@ namespace PelroRix.Apresentacao
         ucConfiguracoes ucConfig = new ucConfiguracoes();
         ucNotas ucNFe = new ucNotas();
 
-        string ixviniaUpdate = Path.Combine(Environment.CurrentDirectory, "IXVINIAUpdate", "IXVINIAUpdate.exe");
+        string ixviniaUpdate = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IXVINIAUpdate", "IXVINIAUpdate.exe");
 
         #endregion
 
@@ -295,6 +295,7 @@ namespace PelroRix.Apresentacao
                         if (versaoArquivo > maiorVersao)
                         {
                             maiorVersao = versaoArquivo;
+                            maiorData = dataDoArquivo;
                             nomeDoArquivo = nomeLimpo;
                         }
                         else
@@ -430,6 +431,10 @@ namespace PelroRix.Apresentacao
                 MessageBox.Show(string.Format("Erro ao baixar IXVINIAUpdate: {0}", ex.Message));
                 return false;
             }
+            finally
+            {
+                clienteWeb.Dispose();
+            }
         }
 
         private void cliente_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
@@ -479,13 +484,13 @@ namespace PelroRix.Apresentacao
                 tsbEmpresa.Text = "Descompactando IxviniaUpdate...";
                 toolMenu.Refresh();
 
-                string pastaDestino = string.Format("{0}\\{1}", Environment.CurrentDirectory, "IXVINIAUpdate");
+                string pastaDestino = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IXVINIAUpdate");
 
                 if (!System.IO.Directory.Exists(pastaDestino))
                     System.IO.Directory.CreateDirectory(pastaDestino);
 
-                ZipFile z = new ZipFile(arquivoDestino);
-                z.ExtractAll(pastaDestino, ExtractExistingFileAction.OverwriteSilently);
+                using (ZipFile z = new ZipFile(arquivoDestino))
+                    z.ExtractAll(pastaDestino, ExtractExistingFileAction.OverwriteSilently);
                 return true;
             }
             catch (Exception ex)
@@ -499,12 +504,12 @@ namespace PelroRix.Apresentacao
         {
             PelroRix.Modelo.ParametrosXml parametrosUpdate = new PelroRix.Modelo.ParametrosXml();
             parametrosUpdate.Aplicacao = FormPrincipal.nomeAplicacao;
-            parametrosUpdate.Instalacao = Environment.CurrentDirectory;
+            parametrosUpdate.Instalacao = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
             parametrosUpdate.Versao = PelroRix.Modelo.Configuracoes.VersaoCCe;
             parametrosUpdate.Data = PelroRix.Modelo.Configuracoes.DataAtual;
             parametrosUpdate.Download = Path.GetTempPath();
             parametrosUpdate.Origem = FormPrincipal.nomeAplicacao;
-            parametrosUpdate.Update = false;
+            parametrosUpdate.Update = atualizar_update;
             parametrosUpdate.VersaoBase = PelroRix.Modelo.Configuracoes.VersaoCCe.Substring(0, PelroRix.Modelo.Configuracoes.VersaoCCe.LastIndexOf('.'));
 
             System.Diagnostics.Process.Start(ixviniaUpdate, parametrosUpdate.GerarXml());

@@ -106,7 +106,7 @@ namespace PelroRix.Apresentacao
             this.txtValorTotal.Name = "txtValorTotal";
             this.txtValorTotal.Properties.Appearance.Options.UseTextOptions = true;
             this.txtValorTotal.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-            this.txtValorTotal.Properties.DisplayFormat.FormatString = "#.###.##0,00";
+            this.txtValorTotal.Properties.DisplayFormat.FormatString = "#,##0.00";
             this.txtValorTotal.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             this.txtValorTotal.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
             this.txtValorTotal.Properties.ReadOnly = true;

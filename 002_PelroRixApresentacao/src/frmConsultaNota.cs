@@ -58,10 +58,7 @@ namespace PelroRix.Apresentacao
                 txtValorTotal.Text = umaNota.ValorTotal.ToString();
                 //-------Carregar Dataset
                 DataSet ds = new DataSet();
-                // The file is resolved against the current working directory, not the executable
-                // folder, so launching from another directory makes ReadXml throw and the catch
-                // below reports it.
-                string path = String.Format("{0}\\{1}", Environment.CurrentDirectory, "PortaisProducao.xml");
+                string path = String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "PortaisProducao.xml");
                 ds.ReadXml(path);
                 //-------Obter informações da Entidade
                 string codEmpr = String.Format("M{0:000000}",Configuracoes.configEmpresa.CodEmpresa);

@@ -118,20 +118,22 @@ namespace PelroRix.Modelo
 
         /// <summary>
         /// Equality looks only at NomeConexao, so two connections with the same name are equal
-        /// whatever their server, database or credentials. A null argument returns false.
+        /// whatever their server, database or credentials. An argument that is not a Conexoes
+        /// returns false.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj != null)
+            Conexoes outra = obj as Conexoes;
+            if (outra != null)
             {
-                return ((Conexoes)obj).NomeConexao == NomeConexao;
+                return outra.NomeConexao == NomeConexao;
             }
             return false;
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return NomeConexao != null ? NomeConexao.GetHashCode() : 0;
         }
 
         /// <summary>

@@ -174,10 +174,11 @@ namespace PelroRix.Modelo
                     //Serializador de Xml
                     XmlSerializer serializador = new XmlSerializer(typeof(ConfigGeral));
                     //Leitor do Xml
-                    XmlReader reader = XmlReader.Create(nomeArquivoConfigGeral);
-                    ConfigGeral config = serializador.Deserialize(reader) as ConfigGeral;
-                    reader.Close();
-                    return config;
+                    using (XmlReader reader = XmlReader.Create(nomeArquivoConfigGeral))
+                    {
+                        ConfigGeral config = serializador.Deserialize(reader) as ConfigGeral;
+                        return config;
+                    }
                 }
                 throw new ApplicationException("Nenhuma configuração geral encontrada!");
             }
@@ -274,6 +275,10 @@ namespace PelroRix.Modelo
             {
                 throw new ApplicationException(string.Format("Erro ao tentar obter última conexão do usuário! {0}", Ex.Message));
             }
+            finally
+            {
+                myAccessConn.Close();
+            }
         }
 
         //Retorna o Xml das Empresas -----------------------------------------------
@@ -324,10 +329,11 @@ namespace PelroRix.Modelo
                 else
                     reader = doc.CreateReader();
 
-                ListaEmpresas config = serializador.Deserialize(reader) as ListaEmpresas;
-                reader.Close();
-
-                return config;
+                using (reader)
+                {
+                    ListaEmpresas config = serializador.Deserialize(reader) as ListaEmpresas;
+                    return config;
+                }
             }
             catch (Exception Erro)
             {

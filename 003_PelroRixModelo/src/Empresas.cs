@@ -279,11 +279,14 @@ namespace PelroRix.Modelo
             {
                 try
                 {
-                    Criptografado = false;
+                    string usuarioAberto = Usuario, senhaAberta = Senha;
                     if (Usuario != string.Empty)
-                        Usuario = TDES.Decrypt(Usuario, ChavePublica);
+                        usuarioAberto = TDES.Decrypt(Usuario, ChavePublica);
                     if (Senha != string.Empty)
-                        Senha = TDES.Decrypt(Senha, ChavePublica);
+                        senhaAberta = TDES.Decrypt(Senha, ChavePublica);
+                    Usuario = usuarioAberto;
+                    Senha = senhaAberta;
+                    Criptografado = false;
                 }
                 catch (Exception ex)
                 {

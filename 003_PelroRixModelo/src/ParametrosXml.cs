@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Security;
 using System.Windows.Forms;
 using Utils;
 using System.Xml.Serialization;
@@ -96,15 +97,15 @@ namespace PelroRix.Modelo
         {
             StringBuilder strXML = new StringBuilder();
             strXML.Append("\"<ParametrosXml");
-            strXML.Append(string.Format(" Aplicacao='{0}'", Aplicacao));
-            strXML.Append(string.Format(" Instalacao='{0}'", Instalacao));
-            strXML.Append(string.Format(" Versao='{0}'", Versao));
-            strXML.Append(string.Format(" Data='{0}'", Data));
-            strXML.Append(string.Format(" Download='{0}'", Download));
-            strXML.Append(string.Format(" Origem='{0}'", Origem));
+            strXML.Append(string.Format(" Aplicacao='{0}'", SecurityElement.Escape(Aplicacao)));
+            strXML.Append(string.Format(" Instalacao='{0}'", SecurityElement.Escape(Instalacao)));
+            strXML.Append(string.Format(" Versao='{0}'", SecurityElement.Escape(Versao)));
+            strXML.Append(string.Format(" Data='{0}'", SecurityElement.Escape(Data)));
+            strXML.Append(string.Format(" Download='{0}'", SecurityElement.Escape(Download)));
+            strXML.Append(string.Format(" Origem='{0}'", SecurityElement.Escape(Origem)));
             // A bool formats as "True" or "False" here.
             strXML.Append(string.Format(" Update='{0}'", Update));
-            strXML.Append(string.Format(" VersaoBase='{0}'", VersaoBase));
+            strXML.Append(string.Format(" VersaoBase='{0}'", SecurityElement.Escape(VersaoBase)));
             strXML.Append(" />\"");
             return strXML.ToString();
         }
@@ -122,14 +123,14 @@ namespace PelroRix.Modelo
                 string xml = string.Format(@"C:\Temp\{0}", NomeArquivo);
                 StringBuilder strXML = new StringBuilder();
                 strXML.Append("<ParametrosXml");
-                strXML.Append(string.Format(" Aplicacao='{0}'", Aplicacao));
-                strXML.Append(string.Format(" Instalacao='{0}'", Instalacao));
-                strXML.Append(string.Format(" Versao='{0}'", Versao));
-                strXML.Append(string.Format(" Data='{0}'", Data));
-                strXML.Append(string.Format(" Download='{0}'", Download));
-                strXML.Append(string.Format(" Origem='{0}'", Origem));
+                strXML.Append(string.Format(" Aplicacao='{0}'", SecurityElement.Escape(Aplicacao)));
+                strXML.Append(string.Format(" Instalacao='{0}'", SecurityElement.Escape(Instalacao)));
+                strXML.Append(string.Format(" Versao='{0}'", SecurityElement.Escape(Versao)));
+                strXML.Append(string.Format(" Data='{0}'", SecurityElement.Escape(Data)));
+                strXML.Append(string.Format(" Download='{0}'", SecurityElement.Escape(Download)));
+                strXML.Append(string.Format(" Origem='{0}'", SecurityElement.Escape(Origem)));
                 strXML.Append(string.Format(" Update='{0}'", Update));
-                strXML.Append(string.Format(" VersaoBase='{0}'", VersaoBase));
+                strXML.Append(string.Format(" VersaoBase='{0}'", SecurityElement.Escape(VersaoBase)));
                 strXML.Append(" />");
                 File.WriteAllText(xml, strXML.ToString());
             }

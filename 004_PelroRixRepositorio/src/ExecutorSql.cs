@@ -158,9 +158,8 @@ namespace PelroRix.Repositorio
             }
             finally
             {
-                // If the constructor throws on a bad connection string, Conexao may still be null
-                // or the previous connection, and this Close then throws or closes the wrong one.
-                Conexao.Close();
+                // Se o construtor recusar a string de conexão, Conexao fica nula (ou com a anterior, já fechada).
+                if (Conexao != null) Conexao.Close();
             }
 
         }
@@ -229,7 +228,7 @@ namespace PelroRix.Repositorio
             }
             finally
             {
-                Conexao.Close();
+                if (Conexao != null) Conexao.Close();
             }
         }
 

@@ -43,11 +43,10 @@ namespace PelroRix.Repositorio
                 }
                 proximo++;
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                // Any failure, including the query itself, still returns 0+1 = 1, which can
-                // collide with an existing sequence.
-                proximo++;
+                // Sem o máximo lido não há próxima sequência: devolver 1 colidiria com um anexo existente.
+                throw e;
             }
             return proximo;
         }

@@ -30,7 +30,7 @@ namespace PelroRix.Repositorio
              Comando.AppendLine("EMPRESA = @EMPRESA and ");
              Comando.AppendLine("CODUSUARIO = @CODUSUARIO");
 
-             Parametros.Add("@PROGRAMA", _Programa);
+             Parametros.Add("@PROGRAMA", _Programa.Trim());
              Parametros.Add("@EMPRESA", _Empresa);
              Parametros.Add("@CODUSUARIO", _Usuario);
 
@@ -68,7 +68,7 @@ namespace PelroRix.Repositorio
 
             Dictionary<string, object> Parametros = new Dictionary<string, object>();
 
-            Parametros.Add("@Programa", _filtros.Programa);
+            Parametros.Add("@Programa", _filtros.Programa.Trim());
             Parametros.Add("@Empresa", _filtros.Empresa);
             Parametros.Add("@Usuario", _filtros.Usuario);
 
@@ -85,8 +85,7 @@ namespace PelroRix.Repositorio
                 Comando2.Append("Insert into FILTROS(PROGRAMA, EMPRESA, CODUSUARIO, FILTROS) ");
                 Comando2.AppendLine("values (@PROGRAMA, @EMPRESA, @CODUSUARIO, @FILTROS)");
 
-                // Programa is trimmed on insert but not on update or lookup, so a value with
-                // spaces will not match the row it created.
+                // Programa vai sem espaços na gravação e nas buscas.
                 parametros.Add("@PROGRAMA", _filtros.Programa.Trim());
                 parametros.Add("@EMPRESA", _filtros.Empresa);
                 parametros.Add("@CODUSUARIO", _filtros.Usuario);
@@ -103,7 +102,7 @@ namespace PelroRix.Repositorio
                 Comando2.Append("Empresa = @EMPRESA and ");
                 Comando2.Append("CodUsuario = @CODUSUARIO ");
 
-                parametros.Add("@PROGRAMA", _filtros.Programa);
+                parametros.Add("@PROGRAMA", _filtros.Programa.Trim());
                 parametros.Add("@EMPRESA", _filtros.Empresa);
                 parametros.Add("@CODUSUARIO", _filtros.Usuario);
 

@@ -85,9 +85,8 @@ namespace PelroRix.Repositorio
             // A null TransacaoEmpresas is stored as an empty string; the caller's object is
             // changed in place.
             if (_umaSeq.TransacaoEmpresas == null) _umaSeq.TransacaoEmpresas = string.Empty; 
-            // Unlike the lookup, the table name is not trimmed here, so a padded name could be
-            // written while the lookup matched the trimmed one.
-            parametros.Add("@Tabela",_umaSeq.Tabela);
+            // Como na busca, o nome da tabela vai sem espaços.
+            parametros.Add("@Tabela",_umaSeq.Tabela.Trim());
             parametros.Add("@Empresa",_umaSeq.Empresa);
             parametros.Add("@Sequencia",_umaSeq.Sequencia);
             parametros.Add("@Status",_umaSeq.StatusTransacao);

@@ -7,7 +7,7 @@ namespace PelroRix.Servico
     {
         public static SecurityProtocolType DefinirProtocoloSeguranca()
         {
-            SecurityProtocolType securityProtocolType = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            SecurityProtocolType securityProtocolType = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             
             return securityProtocolType;
         }

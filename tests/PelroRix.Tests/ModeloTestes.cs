@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
+using System.Xml.Linq;
 using PelroRix.Modelo;
 using Utils.Criptografia;
 using Xunit;
@@ -15,6 +17,9 @@ namespace PelroRix.Tests
             Assert.NotEqual("segredo ção", cifrado);
             Assert.Equal("segredo ção", TDES.Decrypt(cifrado, "uma chave de teste com 24 bytes"));
             Assert.Throws<ApplicationException>(() => TDES.Decrypt(cifrado, "outra chave de teste com 24 bytes"));
+            //Senha de até 8 bytes também cifra; as maiores dão a mesma cifra de antes
+            Assert.Equal("abc", TDES.Decrypt(TDES.Encrypt("abc", "curta"), "curta"));
+            Assert.Equal("segredo ção", TDES.Decrypt("YuA3YcR1zeU4kU26IbyMKA==", "chave com 12"));
         }
 
         [Fact]
@@ -74,12 +79,24 @@ namespace PelroRix.Tests
         }
 
         [Fact]
+        public void Conexoes_com_o_mesmo_nome_se_acham_num_HashSet()
+        {
+            Conexoes a = new Conexoes();
+            a.NomeConexao = "PelroRix Local";
+            Conexoes b = new Conexoes();
+            b.NomeConexao = "PelroRix Local";
+            Assert.True(new HashSet<Conexoes> { a }.Contains(b));
+        }
+
+        [Fact]
         public void ParametrosXml_gera_o_elemento_entre_aspas_e_o_salva_sem_elas()
         {
             ParametrosXml parametros = new ParametrosXml();
             parametros.Aplicacao = "PelroRix";
             parametros.Versao = "1.0.0";
+            parametros.Download = @"C:\Users\D'Ávila & Cia\Temp\";
             string xml = parametros.GerarXml();
+            Assert.Equal(parametros.Download, XElement.Parse(xml.Trim('"')).Attribute("Download").Value);
             Assert.StartsWith("\"<ParametrosXml Aplicacao='PelroRix' Instalacao='' Versao='1.0.0'", xml);
             Assert.EndsWith(" Update='False' VersaoBase='' />\"", xml);
 

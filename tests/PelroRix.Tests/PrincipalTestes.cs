@@ -45,7 +45,9 @@ namespace PelroRix.Tests
             Directory.CreateDirectory(pasta);
             Environment.CurrentDirectory = pasta;
             string zip = Path.Combine(Path.GetTempPath(), "RSYSUpdate_V1.0.6.zip");
-            string parametros = Path.Combine(pasta, "IXVINIAUpdate", "parametros.txt");
+            //O atualizador vai para a pasta do programa, não para a pasta atual
+            string parametros = Path.Combine(Ambiente.Pasta, "IXVINIAUpdate", "parametros.txt");
+            if (Directory.Exists(Path.GetDirectoryName(parametros))) Directory.Delete(Path.GetDirectoryName(parametros), true);
             File.Delete(zip);
             FormPrincipal form = new FormPrincipal();
 
@@ -55,6 +57,7 @@ namespace PelroRix.Tests
             Assert.StartsWith("<ParametrosXml Aplicacao='PelroRix'", texto);
             Assert.Contains("Versao='1.0.0'", texto);
             Assert.Contains("VersaoBase='1.0'", texto);
+            Assert.Contains("Instalacao='" + Ambiente.Pasta.TrimEnd('/') + "'", texto);
             Assert.True(File.Exists(zip));
 
             File.Delete(parametros);

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Net;
 using PelroRix.Modelo;
 using PelroRix.Repositorio;
 using PelroRix.Servico;
@@ -51,6 +52,7 @@ namespace PelroRix.Tests
             Assert.True(servico.EnviarCartaCorrecao(nota, "Endereco de entrega: Rua B, 200"), servico.Motivo);
             Assert.Equal("135", servico.CodigoStatus);
             Assert.NotEmpty(servico.Protocolo);
+            Assert.Equal(SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12, ServicePointManager.SecurityProtocol);
 
             RepositorioCartaCorrecaoEletronica repoCarta = new RepositorioCartaCorrecaoEletronica();
             Assert.Equal(1, repoCarta.ObterUltimoEvento(1, 1, 1001));

@@ -176,7 +176,8 @@ namespace PelroRix.Tests
         [Fact]
         public void Consulta_mostra_o_portal_da_UF_no_ambiente_da_empresa()
         {
-            Environment.CurrentDirectory = Ambiente.Pasta;
+            //O arquivo dos portais é lido da pasta do programa, qualquer que seja a pasta atual
+            Environment.CurrentDirectory = System.IO.Path.GetTempPath();
             Empresas emp = new Empresas();
             emp.CodEmpresa = 1;
             emp.Ambiente = Empresas.TipoAmbiente.Homologação;
@@ -187,11 +188,13 @@ namespace PelroRix.Tests
             nota.ChaveAcesso = "35261211222333000181550010000001011100001011";
 
             frmConsultaNota form = new frmConsultaNota(nota, 1);
-            form.Show();
+            Assert.Empty(Dialogos.Durante(form.Show));
             string pagina = Ambiente.Controle<Label>(form, "lblPagina").Text;
             Assert.Contains("hom.nfe.fazenda.gov.br", pagina);
             Assert.Contains("tipoConsulta=completa", pagina);
             Assert.Equal(nota.ChaveAcesso, Ambiente.Controle<TextBox>(form, "txtChaveAcesso").Text);
+            Assert.Equal("1.234,56", 1234.56m.ToString(Ambiente.Controle<DevExpress.XtraEditors.TextEdit>(form, "txtValorTotal")
+                .Properties.DisplayFormat.FormatString, new System.Globalization.CultureInfo("pt-BR")));
             form.Close();
 
             emp.Ambiente = Empresas.TipoAmbiente.Produção;
