@@ -484,7 +484,7 @@ namespace PelroRix.Apresentacao
                 tsbEmpresa.Text = "Descompactando IxviniaUpdate...";
                 toolMenu.Refresh();
 
-                string pastaDestino = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IXVINIAUpdate");
+                string pastaDestino = Path.GetDirectoryName(ixviniaUpdate);
 
                 if (!System.IO.Directory.Exists(pastaDestino))
                     System.IO.Directory.CreateDirectory(pastaDestino);
