@@ -12,5 +12,5 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=:99
   sleep 1
 fi
-cd "$raiz/002_PelroRixApresentacao/bin/Debug"
+cd "$raiz/PelroRix.Apresentacao/bin/Debug"
 MONO_IOMAP=all http_proxy=http://127.0.0.1:8766 no_proxy=127.0.0.1,localhost exec mono PelroRix.exe

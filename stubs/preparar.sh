@@ -53,10 +53,10 @@ porta=8765
 if ! aberta $porta; then
   nohup mono "$raiz/stubs/Sefaz/bin/Debug/Sefaz.exe" $porta > "$run/sefaz.log" 2>&1 &
 fi
-for pasta in "$raiz/002_PelroRixApresentacao/bin/Debug" "$raiz/tests/PelroRix.Tests/bin/Debug"; do
+for pasta in "$raiz/PelroRix.Apresentacao/bin/Debug" "$raiz/tests/PelroRix.Tests/bin/Debug"; do
   [ -d "$pasta" ] || continue
   for arq in ConfigWebServices ConfigWebServicesStatus ConfigWebServicesConsulta; do
-    sed -E "s#>https?://[^<]*/([^/<]*)<#>http://127.0.0.1:$porta/\1<#" "$raiz/002_PelroRixApresentacao/src/$arq.xml" > "$pasta/$arq.xml"
+    sed -E "s#>https?://[^<]*/([^/<]*)<#>http://127.0.0.1:$porta/\1<#" "$raiz/PelroRix.Apresentacao/src/$arq.xml" > "$pasta/$arq.xml"
   done
 done
 
