@@ -11,8 +11,8 @@ namespace PelroRix.Modelo
         private string bairro;
         private string cep;
         private string nomeCidade;
-        private string uF;
-        private string cNPJ;
+        private string uf;
+        private string cnpj;
         private string numInscricao;
         private string telefone;
         private string tipoPessoa;
@@ -57,14 +57,14 @@ namespace PelroRix.Modelo
 
         public string UF
         {
-            get { return uF; }
-            set { uF = value; }
+            get { return uf; }
+            set { uf = value; }
         }
 
         public string CNPJ
         {
-            get { return cNPJ; }
-            set { cNPJ = value; }
+            get { return cnpj; }
+            set { cnpj = value; }
         }
 
         public string NumInscricao

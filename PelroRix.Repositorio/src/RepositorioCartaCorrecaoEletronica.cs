@@ -133,9 +133,7 @@ namespace PelroRix.Repositorio
 
             parametros.Add("@Empresa", umaCarta.Empresa);
             parametros.Add("@TipoControle", umaCarta.TipoControle);
-            // The key is spelled "@Codcontrole" while the SQL uses @CodControle; matching depends
-            // on how ExecutorSql binds parameter names.
-            parametros.Add("@Codcontrole", umaCarta.CodControle);
+            parametros.Add("@CodControle", umaCarta.CodControle);
             parametros.Add("@SequenciaEvento", umaCarta.SequenciaEvento);
 
             // Defaults to insert when the lookup returns null as well as when it returns no rows.

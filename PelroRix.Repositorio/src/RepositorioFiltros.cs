@@ -74,47 +74,47 @@ namespace PelroRix.Repositorio
 
             DataTable dt = Executor.ExecutaComando(Comando.ToString(), Parametros);
 
-            StringBuilder Comando2 = new StringBuilder();
-            Dictionary<string, object> parametros = new Dictionary<string, object>();
+            StringBuilder ComandoGravacao = new StringBuilder();
+            Dictionary<string, object> ParametrosGravacao = new Dictionary<string, object>();
 
             //Captura o array de bytes do registro a ser gravado.
             byte[] arqReg = ExecutorSql.DevolveArrayByte(_filtros.Registro);
 
             if (dt == null || dt.Rows.Count == 0)
             {
-                Comando2.Append("Insert into FILTROS(PROGRAMA, EMPRESA, CODUSUARIO, FILTROS) ");
-                Comando2.AppendLine("values (@PROGRAMA, @EMPRESA, @CODUSUARIO, @FILTROS)");
+                ComandoGravacao.Append("Insert into FILTROS(PROGRAMA, EMPRESA, CODUSUARIO, FILTROS) ");
+                ComandoGravacao.AppendLine("values (@PROGRAMA, @EMPRESA, @CODUSUARIO, @FILTROS)");
 
                 // Programa vai sem espaços na gravação e nas buscas.
-                parametros.Add("@PROGRAMA", _filtros.Programa.Trim());
-                parametros.Add("@EMPRESA", _filtros.Empresa);
-                parametros.Add("@CODUSUARIO", _filtros.Usuario);
+                ParametrosGravacao.Add("@PROGRAMA", _filtros.Programa.Trim());
+                ParametrosGravacao.Add("@EMPRESA", _filtros.Empresa);
+                ParametrosGravacao.Add("@CODUSUARIO", _filtros.Usuario);
 
                 if (Configuracoes.configSistema.tipoServidor == Conexoes.TipoServidor.FireBird)
-                    parametros.Add("@FILTROS", arqReg);
+                    ParametrosGravacao.Add("@FILTROS", arqReg);
                 else
-                    parametros.Add("@FILTROS", _filtros.Registro.Trim());
+                    ParametrosGravacao.Add("@FILTROS", _filtros.Registro.Trim());
             }
             else
             {
-                Comando2.Append("Update FILTROS set Filtros = @FILTROS ");
-                Comando2.Append("where Programa = @PROGRAMA and ");
-                Comando2.Append("Empresa = @EMPRESA and ");
-                Comando2.Append("CodUsuario = @CODUSUARIO ");
+                ComandoGravacao.Append("Update FILTROS set Filtros = @FILTROS ");
+                ComandoGravacao.Append("where Programa = @PROGRAMA and ");
+                ComandoGravacao.Append("Empresa = @EMPRESA and ");
+                ComandoGravacao.Append("CodUsuario = @CODUSUARIO ");
 
-                parametros.Add("@PROGRAMA", _filtros.Programa.Trim());
-                parametros.Add("@EMPRESA", _filtros.Empresa);
-                parametros.Add("@CODUSUARIO", _filtros.Usuario);
+                ParametrosGravacao.Add("@PROGRAMA", _filtros.Programa.Trim());
+                ParametrosGravacao.Add("@EMPRESA", _filtros.Empresa);
+                ParametrosGravacao.Add("@CODUSUARIO", _filtros.Usuario);
 
                 if (Configuracoes.configSistema.tipoServidor == Conexoes.TipoServidor.FireBird)
-                    parametros.Add("@FILTROS", arqReg);
+                    ParametrosGravacao.Add("@FILTROS", arqReg);
                 else
-                    parametros.Add("@FILTROS", _filtros.Registro.Trim());
+                    ParametrosGravacao.Add("@FILTROS", _filtros.Registro.Trim());
             }
 
             try
             {
-                return Executor.GravarRegistro(Comando2.ToString(), parametros);
+                return Executor.GravarRegistro(ComandoGravacao.ToString(), ParametrosGravacao);
             }
             catch (Exception ex)
             {

@@ -104,17 +104,17 @@ namespace PelroRix.Repositorio
 
         private Sequencias ObterDadosSequencia(DataRow row)
         {
-            Sequencias uma = new Sequencias();
+            Sequencias umaSeq = new Sequencias();
 
-            uma.Tabela = row["TABELA"] != DBNull.Value ? row["TABELA"].ToString() : string.Empty;
+            umaSeq.Tabela = row["TABELA"] != DBNull.Value ? row["TABELA"].ToString() : string.Empty;
             // Empresa is narrowed to short; values outside the Int16 range make Convert throw
             // OverflowException.
-            uma.Empresa = row["EMPRESA"] != DBNull.Value ? Convert.ToInt16(row["EMPRESA"]) : (short)0;
-            uma.Sequencia = row["SEQUENCIA"] != DBNull.Value ? Convert.ToInt32(row["SEQUENCIA"]) : 0;
-            uma.StatusTransacao = row["STATUSTRANSACAO"] != DBNull.Value ? Convert.ToInt32(row["STATUSTRANSACAO"]) : 0;
-            uma.TransacaoEmpresas = row["TRANSACAOEMPRESAS"] != DBNull.Value ? row["TRANSACAOEMPRESAS"].ToString() : string.Empty;
+            umaSeq.Empresa = row["EMPRESA"] != DBNull.Value ? Convert.ToInt16(row["EMPRESA"]) : (short)0;
+            umaSeq.Sequencia = row["SEQUENCIA"] != DBNull.Value ? Convert.ToInt32(row["SEQUENCIA"]) : 0;
+            umaSeq.StatusTransacao = row["STATUSTRANSACAO"] != DBNull.Value ? Convert.ToInt32(row["STATUSTRANSACAO"]) : 0;
+            umaSeq.TransacaoEmpresas = row["TRANSACAOEMPRESAS"] != DBNull.Value ? row["TRANSACAOEMPRESAS"].ToString() : string.Empty;
 
-            return uma;
+            return umaSeq;
         }
     }
 }
