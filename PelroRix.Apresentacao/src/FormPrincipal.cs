@@ -132,7 +132,7 @@ namespace PelroRix.Apresentacao
             if (e.Control)
             {
                 if (e.KeyCode == Keys.F7)
-                    this.navConfig.Enabled = !this.navConfig.Enabled ? true : false;
+                    this.navConfig.Enabled = !this.navConfig.Enabled;
             }
         }
 
@@ -383,7 +383,7 @@ namespace PelroRix.Apresentacao
                 versao = restoVersao.Replace(".", "");
             }
             retorno = 0;
-            bool converteu = int.TryParse(versao, out retorno);
+            int.TryParse(versao, out retorno);
             return retorno;
         }
 
@@ -416,7 +416,6 @@ namespace PelroRix.Apresentacao
                 string urlCompleta = string.Format("http://updates.example/IXVINIAUpdate/{0}", arquivo);
                 string arquivoDestino = string.Format("{0}{1}", Path.GetTempPath(), arquivo);
 
-                System.Uri uri = new Uri(@urlCompleta);
                 clienteWeb.DownloadProgressChanged += new DownloadProgressChangedEventHandler(cliente_DownloadProgressChanged);
                 clienteWeb.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(cliente_DownloadFileCompleted);
 

@@ -176,8 +176,7 @@ namespace PelroRix.Modelo
                     //Leitor do Xml
                     using (XmlReader reader = XmlReader.Create(nomeArquivoConfigGeral))
                     {
-                        ConfigGeral config = serializador.Deserialize(reader) as ConfigGeral;
-                        return config;
+                        return serializador.Deserialize(reader) as ConfigGeral;
                     }
                 }
                 throw new ApplicationException("Nenhuma configuração geral encontrada!");
@@ -255,7 +254,7 @@ namespace PelroRix.Modelo
                 "Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0}", CaminhoMDB));
             OleDbCommand myAccessCommand = new OleDbCommand(
                 "Select UltimaConexao from Acessos where NomeUsuario = ?", myAccessConn);
-            myAccessCommand.Parameters.AddWithValue("@NomeUsuario", (object)usuario ?? string.Empty);
+            myAccessCommand.Parameters.AddWithValue("@NomeUsuario", usuario ?? string.Empty);
 
             try
             {
@@ -331,8 +330,7 @@ namespace PelroRix.Modelo
 
                 using (reader)
                 {
-                    ListaEmpresas config = serializador.Deserialize(reader) as ListaEmpresas;
-                    return config;
+                    return serializador.Deserialize(reader) as ListaEmpresas;
                 }
             }
             catch (Exception Erro)
@@ -443,9 +441,7 @@ namespace PelroRix.Modelo
         private static string ObterNomeArquivoEmpresas()
         {
             string caminhoApp = AppDomain.CurrentDomain.BaseDirectory;
-            string caminhoConfigEmpresas = string.Format("{0}\\{1}", caminhoApp, "ConfigEmpresas.xml");
-
-            return caminhoConfigEmpresas;
+            return string.Format("{0}\\{1}", caminhoApp, "ConfigEmpresas.xml");
         }
 
         /// <summary>
@@ -460,7 +456,7 @@ namespace PelroRix.Modelo
             {
                 string startupPath = AppDomain.CurrentDomain.BaseDirectory;
 
-                string arquivoXML = string.Format("ConfigWebServices.xml");
+                string arquivoXML = "ConfigWebServices.xml";
 
                 string nomeArquivoXML = string.Format("{0}{1}", startupPath, arquivoXML);
 
@@ -513,7 +509,7 @@ namespace PelroRix.Modelo
         {
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
 
-            string arquivoXML = string.Format("ConfigWebServicesStatus.xml");
+            string arquivoXML = "ConfigWebServicesStatus.xml";
 
             string nomeArquivoXML = string.Format("{0}{1}", startupPath, arquivoXML);
 
@@ -553,7 +549,7 @@ namespace PelroRix.Modelo
         {
             string startupPath = AppDomain.CurrentDomain.BaseDirectory;
 
-            string arquivoXML = string.Format("ConfigWebServicesConsulta.xml");
+            string arquivoXML = "ConfigWebServicesConsulta.xml";
 
             string nomeArquivoXML = string.Format("{0}{1}", startupPath, arquivoXML);
 

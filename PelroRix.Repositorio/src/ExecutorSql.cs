@@ -268,7 +268,7 @@ namespace PelroRix.Repositorio
 
             parametros.Add("@NomeTabela", NomeTabela);
 
-            DataTable dt = ExecutaComando(Comando.ToString(), parametros);
+            DataTable dt = ExecutaComando(Comando, parametros);
 
             if (dt != null)
             {
@@ -298,12 +298,9 @@ namespace PelroRix.Repositorio
         /// <returns></returns>
         public static string DevolveString(byte[] _arqGravado)
         {
-            string arqDevolver = string.Empty;
-
             UTF8Encoding encoding = new UTF8Encoding();
-            arqDevolver = encoding.GetString(_arqGravado);
 
-            return arqDevolver;
+            return encoding.GetString(_arqGravado);
         }
     }
 }

@@ -7,9 +7,7 @@ namespace PelroRix.Servico
     {
         public static SecurityProtocolType DefinirProtocoloSeguranca()
         {
-            SecurityProtocolType securityProtocolType = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-            
-            return securityProtocolType;
+            return SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
         }
     }
 }
