@@ -46,7 +46,7 @@ namespace PelroRix.Apresentacao
                 {
                     string xmlLista = string.Empty;
                     PelroRix.Repositorio.RepositorioFiltros repoFiltros = new PelroRix.Repositorio.RepositorioFiltros();
-                    PelroRix.Modelo.Filtros filtro = repoFiltros.ObterFiltro("PelroRix", 0, 0);
+                    PelroRix.Modelo.Filtros filtro = repoFiltros.ObterFiltro(PelroRix.Modelo.Configuracoes.NomePrograma, 0, 0);
                     if (filtro != null)
                         xmlLista = filtro.Registro;
 

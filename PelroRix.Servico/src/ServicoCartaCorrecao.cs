@@ -181,7 +181,7 @@ namespace PelroRix.Servico
         private XElement Enviar(WebService ws, string servico, XElement dados)
         {
             string url;
-            if (!(tpAmb == 1 ? ws.UrlProducao : ws.UrlHomologacao).TryGetValue(codUF, out url))
+            if (!(empresa.Ambiente == Empresas.TipoAmbiente.Produção ? ws.UrlProducao : ws.UrlHomologacao).TryGetValue(codUF, out url))
                 throw new ApplicationException(string.Format("Web service {0} não configurado para a UF {1}", servico, codUF));
 
             XNamespace soap = "http://www.w3.org/2003/05/soap-envelope";
